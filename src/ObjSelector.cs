@@ -1,0 +1,37 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class ObjSelector : MonoBehaviour
+{
+	public virtual void Start()
+	{
+	}
+
+	public virtual void Update()
+	{
+	}
+
+	/// <summary>
+	/// Sets only world y: 3 for the ball, 1.5 for the square. x and z are kept.
+	/// </summary>
+	public virtual void selectBall()
+	{
+		int height = 3;
+		Vector3 position = gameObject.transform.position;
+		position.y = height;
+		gameObject.transform.position = position;
+	}
+
+	public virtual void selectSquare()
+	{
+		float height = 1.5f;
+		Vector3 position = gameObject.transform.position;
+		position.y = height;
+		gameObject.transform.position = position;
+	}
+
+	public virtual void Main()
+	{
+	}
+}
