@@ -50,6 +50,8 @@ public class BonusBehavior : MonoBehaviour
         label.GetComponent<GUIText>().text = string.Empty + bonusNumber;
         label.GetComponent<GUIText>().fontSize = (int) scale;
         label.GetComponent<GUIText>().font = font;
+        // Starts shown, so the label follows labelEnabled as Show would set it.
+        label.GetComponent<GUIText>().enabled = labelEnabled;
     }
 
     public virtual IEnumerator Clear()   

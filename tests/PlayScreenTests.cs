@@ -172,7 +172,7 @@ public class PlayScreenTests : Play
 		GameObject tile = GameObject.Find("Bonus");
 		BonusBehavior bonus = tile.GetComponent<BonusBehavior>();
 		GUIText label = bonus.label.GetComponent<GUIText>();
-		Assert.Equal(("bonus", "bonus", "2", 60), (Get<SpriteRenderer>("Bonus").sprite.name, bonus.anim.runtimeAnimatorController.name, label.text, label.fontSize));
+		Assert.Equal(("bonus", "bonus", "2", 60, false), (Get<SpriteRenderer>("Bonus").sprite.name, bonus.anim.runtimeAnimatorController.name, label.text, label.fontSize, label.enabled));
 		tile.SendMessage("Clear");
 		Frames(60);
 		Assert.Equal((-11f, false, false), (tile.transform.position.z, bonus.shown, label.enabled));
