@@ -59,14 +59,14 @@ public class BonusBehavior : MonoBehaviour
         // While clearing is true, Reset waits instead of showing the tile mid-animation.
         clearing = true;
         // A random delay of up to 0.15 s staggers tiles cleared together.
-        yield return new WaitForSeconds(UnityEngine.Random.Range((float) 0, 0.15f));
+        yield return new WaitForSeconds(UnityEngine.Random.Range(0f, 0.15f));
         anim.SetTrigger(clear_id);
 
         // Waits for the clear animation before hiding; clearing stays true for this whole span.
         yield return new WaitForSeconds(0.7f);
 
         Vector3 position = gameObject.transform.position;
-        position.z = ((int) -11);
+        position.z = -11;
         gameObject.transform.position = position;
         clearing = false;
         Hide();
@@ -82,7 +82,7 @@ public class BonusBehavior : MonoBehaviour
     public virtual void Hide()   
     {
         Vector3 position = gameObject.transform.position;
-        position.z = ((int) -11);
+        position.z = -11;
         gameObject.transform.position = position;
         label.GetComponent<GUIText>().enabled = false;
         shown = false;
@@ -91,7 +91,7 @@ public class BonusBehavior : MonoBehaviour
     public virtual void Show()   
     {
         Vector3 position = gameObject.transform.position;
-        position.z = ((int) -1);
+        position.z = -1;
         gameObject.transform.position = position;
         // The label becomes visible only when labelEnabled is set; hidden tiles never show it.
         if (labelEnabled) label.GetComponent<GUIText>().enabled = true; else label.GetComponent<GUIText>().enabled = false;

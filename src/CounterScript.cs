@@ -56,18 +56,18 @@ public class CounterScript : MonoBehaviour
     		counter++;
     		gameObject.GetComponent<GUIText>().text = counter.ToString();
     	}
-        int retry_shown = PlayerPrefs.GetInt("RetryShown" + level_index, ((int) 0));
+        int retry_shown = PlayerPrefs.GetInt("RetryShown" + level_index, 0);
         // Colour warnings apply only once the retry flag is stored for this level and a move limit
         // exists. For example, with a limit of 20, counts 15 to 17 turn yellow, 18 to 20 orange
         // and 21 or more red.
-        if (retry_shown == ((int) 1) && max_moves > 0)
+        if (retry_shown == 1 && max_moves > 0)
         {
             if (counter > max_moves)
     		    gameObject.GetComponent<GUIText>().color = Color.red;
     	    else if (counter >= max_moves - 2)
-    		    gameObject.GetComponent<GUIText>().color = new Color((float) 1, (float) 0.6, (float) 0);
+    		    gameObject.GetComponent<GUIText>().color = new Color(1f, 0.6f, 0f);
     	    else if (counter >= max_moves - 5)
-    		    gameObject.GetComponent<GUIText>().color = new Color((float) 0.85, (float) 0.85, (float) 0);
+    		    gameObject.GetComponent<GUIText>().color = new Color(0.85f, 0.85f, 0f);
     	    else
     		    gameObject.GetComponent<GUIText>().color = Color.black;
             }
@@ -78,26 +78,26 @@ public class CounterScript : MonoBehaviour
     {
         int square_width = defines.GetBoardWidth();
         float curWidth = gameObject.GetComponent<GUIText>().GetScreenRect().width;
-        float totalWidth = ((float) Screen.width);
-        float difWidth = (totalWidth - ((float) square_width)) / 2;
+        float totalWidth = Screen.width;
+        float difWidth = (totalWidth - square_width) / 2;
         // Centres the counter in the gap left of the board: with screen 1000, board 600 and
         // counter 50, the gap is 200 and the offset is 75, giving x = 0.075.
         float offsetX = (difWidth - curWidth) / 2;
         float start_x = offsetX / totalWidth;
 
         GameObject reload = GameObject.Find("Reload");
-        float reloadSizeY = ((float) Screen.height) - reload.GetComponent<GUITexture>().GetScreenRect().y;
+        float reloadSizeY = Screen.height - reload.GetComponent<GUITexture>().GetScreenRect().y;
         // Places the counter just below the Reload button, spaced by 1.1 times its distance from
         // the top.
         float decSizeY = 1.1f * reloadSizeY;
-        float start_y = 1 - decSizeY / ((float) Screen.height);
+        float start_y = 1 - decSizeY / Screen.height;
 
         GUIText total_guitext = GameObject.Find("CounterTotal").GetComponent<GUIText>();
 
         float total_x_offset = curWidth;
         total_x_offset = 0.9f * total_x_offset + total_guitext.GetScreenRect().width / 2;
 
-        int retry_shown = PlayerPrefs.GetInt("RetryShown" + level_index, ((int) 0));
+        int retry_shown = PlayerPrefs.GetInt("RetryShown" + level_index, 0);
         float decTotalWidth = total_guitext.GetScreenRect().width / 2;
         // With no total shown, the counter is not shifted left to make room for it.
         if (retry_shown == 0 || max_moves == 0) decTotalWidth = 0;
@@ -118,19 +118,19 @@ public class CounterScript : MonoBehaviour
     {
     	gameObject.GetComponent<GUIText>().text = "0";
     	gameObject.GetComponent<GUIText>().color = Color.black;
-        int retry_shown = PlayerPrefs.GetInt("RetryShown" + level_index, ((int) 0));
+        int retry_shown = PlayerPrefs.GetInt("RetryShown" + level_index, 0);
     	GameObject.Find("CounterTotal").GetComponent<GUIText>().text = "/" + max_moves;
     	if (retry_shown == 1)
     	{
             Color total_color = GameObject.Find("CounterTotal").GetComponent<GUIText>().color;
             // Shows or hides the total through its alpha only; the text is set either way.
-            total_color.a = (int) 1;
+            total_color.a = 1;
             GameObject.Find("CounterTotal").GetComponent<GUIText>().color = total_color;
         }
         else
         {
             Color total_color = GameObject.Find("CounterTotal").GetComponent<GUIText>().color;
-            total_color.a = (int) 0;
+            total_color.a = 0;
             GameObject.Find("CounterTotal").GetComponent<GUIText>().color = total_color;
         }
         UpdatePos();

@@ -68,7 +68,7 @@ public class Defines : MonoBehaviour
 		// Builds a resource path of the form "Soluces/<pkgName>-<levelId>-soluce". Resources.Load
 		// expects the path relative to a Resources folder and without a file extension.
 		string fileName = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Soluces/", pkgName), "-"), levelId), "-soluce");
-		TextAsset f = (TextAsset)(UnityEngine.Object)Resources.Load(fileName, typeof(TextAsset));
+		TextAsset f = (TextAsset)Resources.Load(fileName, typeof(TextAsset));
 		Soluce soluce;
 		// A missing file is logged and returned as null rather than thrown, so callers must handle
 		// a null Soluce, for example when no hints exist for a level.

@@ -243,8 +243,8 @@ public class EndScene : UnityEngine.MonoBehaviour
         {
             if(UnityEngine.Input.GetTouch(i).phase.Equals(UnityEngine.TouchPhase.Ended))
             {
-                UnityEngine.GUIElement hitElement = guiLayer.HitTest(((UnityEngine.Vector3)UnityEngine.Input.GetTouch(i).position));
-                if((UnityEngine.Object)hitElement != (UnityEngine.Object)null)
+                UnityEngine.GUIElement hitElement = guiLayer.HitTest(UnityEngine.Input.GetTouch(i).position);
+                if(hitElement != null)
                 {
                     hitElement.SendMessage("OnTouchHandler");
                     break;
