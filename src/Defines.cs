@@ -67,14 +67,14 @@ public class Defines : MonoBehaviour
 	{
 		// Builds a resource path of the form "Soluces/<pkgName>-<levelId>-soluce". Resources.Load
 		// expects the path relative to a Resources folder and without a file extension.
-		string fileName = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Soluces/", pkgName), "-"), levelId), "-soluce");
+		string fileName = "Soluces/" + pkgName + "-" + levelId + "-soluce";
 		TextAsset f = (TextAsset)Resources.Load(fileName, typeof(TextAsset));
 		Soluce soluce;
 		// A missing file is logged and returned as null rather than thrown, so callers must handle
 		// a null Soluce, for example when no hints exist for a level.
 		if (f == null)
 		{
-			Debug.Log(RuntimeServices.op_Addition("Soluce File not found : ", levelId));
+			Debug.Log("Soluce File not found : " + levelId);
 			soluce = null;
 		}
 		else
@@ -736,7 +736,7 @@ public class Defines : MonoBehaviour
 		// Pads the index to three digits: 7 becomes "blevel007", 42 becomes "blevel042" and 123
 		// becomes "blevel123". Indices of 1000 or more are left unpadded, and negative indices
 		// take the "00" branch, so -1 becomes "blevel00-1".
-		return (index >= 10) ? ((index >= 100) ? RuntimeServices.op_Addition(name, index) : RuntimeServices.op_Addition(RuntimeServices.op_Addition(name, "0"), index)) : RuntimeServices.op_Addition(RuntimeServices.op_Addition(name, "00"), index);
+		return (index >= 10) ? ((index >= 100) ? name + index : name + "0" + index) : name + "00" + index;
 	}
 
 	public virtual void Main()

@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -30,7 +29,7 @@ public class RetryDialogScript : MonoBehaviour
 		{
 			_staticRectTexture = new Texture2D(1, 1);
 		}
-		if (RuntimeServices.EqualityOperator(_staticRectStyle, null))
+		if (_staticRectStyle == null)
 		{
 			_staticRectStyle = new GUIStyle();
 		}
@@ -57,7 +56,7 @@ public class RetryDialogScript : MonoBehaviour
 		Rect rect = default(Rect);
 		rect.Set(0f, Screen.height / 3, Screen.width, Screen.height / 3);
 		GUIDrawRect(rect, Color.gray);
-		if (RuntimeServices.EqualityOperator(_staticLabelStyle, null))
+		if (_staticLabelStyle == null)
 		{
 			_staticLabelStyle = new GUIStyle();
 		}

@@ -10,16 +10,6 @@ namespace Boo.Lang.Runtime
 		{
 			return toType == typeof(string) ? value?.ToString() : Convert.ChangeType(value, toType);
 		}
-
-		public static string op_Addition(string lhs, object rhs)
-		{
-			return lhs + rhs;
-		}
-
-		public static bool EqualityOperator(object lhs, object rhs)
-		{
-			return Equals(lhs, rhs);
-		}
 	}
 }
 
