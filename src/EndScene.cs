@@ -77,9 +77,9 @@ public class EndScene : UnityEngine.MonoBehaviour
         string subtitle_string = defines.__(StringId.CONGRATS_SUBTITLE);
         // Total play time in seconds is read from prefs and defaults to 0, which shows as "0"
         // followed by the seconds word.
-        float publish_time_total = UnityEngine.PlayerPrefs.GetFloat("TotalGameTime", 0f);
-        UnityEngine.Debug.Log("EndScene : TotalPlayTime = " + publish_time_total);
-        double ptt_val = UnityEngine.Mathf.Floor(publish_time_total);
+        float play_time_total = UnityEngine.PlayerPrefs.GetFloat("TotalGameTime", 0f);
+        UnityEngine.Debug.Log("EndScene : TotalPlayTime = " + play_time_total);
+        double ptt_val = UnityEngine.Mathf.Floor(play_time_total);
         string time_string = string.Empty;
         // Under a minute shows whole seconds, under an hour shows whole minutes, otherwise hours
         // and two-digit minutes; 3725 seconds gives "1h02".
@@ -92,11 +92,11 @@ public class EndScene : UnityEngine.MonoBehaviour
                 float pttm = UnityEngine.Mathf.Floor((float)(ptt_val/60));
                 time_string = string.Format("{0} " + defines.__(StringId.MINUTES), pttm);
             }else{
-                float pttm_0 = UnityEngine.Mathf.Floor((float)(ptt_val/3600));
-                float pttm_m = UnityEngine.Mathf.Floor((float)((ptt_val - (pttm_0 * 3600))/60));
+                float ptth = UnityEngine.Mathf.Floor((float)(ptt_val/3600));
+                float pttm_m = UnityEngine.Mathf.Floor((float)((ptt_val - (ptth * 3600))/60));
                 // Minutes below 10 get a leading zero so the form stays hours followed by two
                 // minute digits.
-                time_string = string.Format("{0}h{1}", pttm_0, (pttm_m >= 10)? (object)pttm_m : "0" + pttm_m);
+                time_string = string.Format("{0}h{1}", ptth, (pttm_m >= 10)? (object)pttm_m : "0" + pttm_m);
             }
         }
         // Only the literal "{0}" in the localized subtitle is replaced, so a translation without

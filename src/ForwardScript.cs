@@ -43,15 +43,15 @@ public class ForwardScript : UnityEngine.MonoBehaviour
         float back_width = ((width - defines.GetBoardWidth()) / 2);
         // Half of the leftover side strip minus the button, giving its left offset in pixels; on a
         // 1000 px screen with a 600 px board and a 100 px button this is 50.
-        float buttonX = ((back_width - button_w) / 2);
-        float margin = (buttonX / width);
+        float buttonGap = ((back_width - button_w) / 2);
+        float margin = (buttonGap / width);
         float buttonW = button_w;
         buttonW /= UnityEngine.Screen.width;
         // Mirrors that offset from the right edge as a viewport x; in that example x is 1 - 0.1 -
         // 0.05 = 0.85.
-        float buttonGap = (1 - buttonW - margin);
+        float buttonX = (1 - buttonW - margin);
         UnityEngine.Vector3 position = gameObject.transform.position;
-        position.x = buttonGap;
+        position.x = buttonX;
         gameObject.transform.position = position;
         float buttonY = margin;
         position = gameObject.transform.position;
@@ -98,17 +98,17 @@ public class ForwardScript : UnityEngine.MonoBehaviour
             button_w = share_tex.width;
             button_h = share_tex.height;
         }else{
-            UnityEngine.GUITexture share_element_0 = (UnityEngine.GUITexture)gameObject.GetComponent(typeof(UnityEngine.GUITexture));
-            UnityEngine.Texture share_tex_0 = AssetLoader.LoadTexture("share_ios");
-            share_element_0.GetComponent<UnityEngine.GUITexture>().texture = share_tex_0;
-            UnityEngine.Rect share_inset_0 = share_element_0.GetComponent<UnityEngine.GUITexture>().pixelInset;
-            share_inset_0.width = share_tex_0.width;
-            share_element_0.GetComponent<UnityEngine.GUITexture>().pixelInset = share_inset_0;
-            share_inset_0 = share_element_0.GetComponent<UnityEngine.GUITexture>().pixelInset;
-            share_inset_0.height = share_tex_0.height;
-            share_element_0.GetComponent<UnityEngine.GUITexture>().pixelInset = share_inset_0;
-            button_w = share_tex_0.width;
-            button_h = share_tex_0.height;
+            UnityEngine.GUITexture share_element = (UnityEngine.GUITexture)gameObject.GetComponent(typeof(UnityEngine.GUITexture));
+            UnityEngine.Texture share_tex = AssetLoader.LoadTexture("share_ios");
+            share_element.GetComponent<UnityEngine.GUITexture>().texture = share_tex;
+            UnityEngine.Rect share_inset = share_element.GetComponent<UnityEngine.GUITexture>().pixelInset;
+            share_inset.width = share_tex.width;
+            share_element.GetComponent<UnityEngine.GUITexture>().pixelInset = share_inset;
+            share_inset = share_element.GetComponent<UnityEngine.GUITexture>().pixelInset;
+            share_inset.height = share_tex.height;
+            share_element.GetComponent<UnityEngine.GUITexture>().pixelInset = share_inset;
+            button_w = share_tex.width;
+            button_h = share_tex.height;
         }
         share = true;
         Place();
