@@ -30,7 +30,6 @@ public class BonusBehavior : MonoBehaviour
         anim_id = Animator.StringToHash("Animate");
         clearing = false;
 
-        int height = Screen.height;
         // Label font size is 60% of the sprite's pixel height, e.g. a 100 px tall sprite gives
         // size 60.
         float scale = ( (SpriteRenderer) gameObject.GetComponent(typeof(SpriteRenderer))).sprite.rect.size.y * 0.6f;

@@ -94,8 +94,7 @@ public class CounterScript : MonoBehaviour
 
         GUIText total_guitext = GameObject.Find("CounterTotal").GetComponent<GUIText>();
 
-        float total_x_offset = curWidth;
-        total_x_offset = 0.9f * total_x_offset + total_guitext.GetScreenRect().width / 2;
+        float total_x_offset = 0.9f * curWidth + total_guitext.GetScreenRect().width / 2;
 
         int retry_shown = PlayerPrefs.GetInt("RetryShown" + level_index, 0);
         float decTotalWidth = total_guitext.GetScreenRect().width / 2;

@@ -48,17 +48,13 @@ public class Defines : MonoBehaviour
 		JSONNode mJSON = JSON.Parse((string)text);
 		soluce.id = (string)mJSON["soluce"]["id"];
 		soluce.pkg = (string)mJSON["soluce"]["pkg"];
-		int i = 0;
+		// Count is read again on every pass. The moves are copied into soluce.moves index by
+		// index, so that collection must already accept each index from 0 up to the moves
+		// count. Assigning each element relies on the conversions that SimpleJSON defines on
+		// its nodes.
+		for (int i = 0; i < mJSON["soluce"]["moves"].Count; i++)
 		{
-			i = 0;
-			// Count is read again on every pass. The moves are copied into soluce.moves index by
-			// index, so that collection must already accept each index from 0 up to the moves
-			// count. Assigning each element relies on the conversions that SimpleJSON defines on
-			// its nodes.
-			for (; i < mJSON["soluce"]["moves"].Count; i++)
-			{
-				soluce.moves[i] = mJSON["soluce"]["moves"][i];
-			}
+			soluce.moves[i] = mJSON["soluce"]["moves"][i];
 		}
 		return soluce;
 	}
@@ -740,10 +736,6 @@ public class Defines : MonoBehaviour
 	}
 
 	public virtual void Main()
-	{
-	}
-
-	static Defines()
 	{
 	}
 }

@@ -30,10 +30,6 @@ public class EndScene : UnityEngine.MonoBehaviour
     
     public GoogleAnalyticsV4 googleAnalytics;
     
-    public EndScene()
-    {
-    }
-    
     /// <summary>
     /// Text positions are viewport fractions (0..1) because GUIText and GUITexture live in the
     /// GUILayer, and font sizes scale with screen height; a 1080 px tall screen gives 108, 67 and
@@ -160,10 +156,9 @@ public class EndScene : UnityEngine.MonoBehaviour
         fb_inset.height = fb_texture_h;
         fb_element.GetComponent<UnityEngine.GUITexture>().pixelInset = fb_inset;
         float fb_button_x = facebookButton.transform.position.x;
-        float mt_w = fb_texture_w;
         // Button width as a fraction of screen width, so it can be compared with label positions
         // in viewport units.
-        float fb_button_rect_w = (mt_w / UnityEngine.Screen.width);
+        float fb_button_rect_w = (fb_texture_w / UnityEngine.Screen.width);
         UnityEngine.Vector3 fb_label_pos = facebookLabel.transform.position;
         fb_label_pos.x = 0.4f;
         facebookLabel.transform.position = fb_label_pos;
@@ -238,8 +233,7 @@ public class EndScene : UnityEngine.MonoBehaviour
     {
         // Camera.main must carry a GUILayer, since HitTest is called on it without a check.
         UnityEngine.GUILayer guiLayer = ((UnityEngine.GUILayer)UnityEngine.Camera.main.GetComponent(typeof(UnityEngine.GUILayer)));
-        int i = 0;
-        for(; i < UnityEngine.Input.touchCount; i++)
+        for(int i = 0; i < UnityEngine.Input.touchCount; i++)
         {
             if(UnityEngine.Input.GetTouch(i).phase.Equals(UnityEngine.TouchPhase.Ended))
             {

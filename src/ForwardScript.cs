@@ -15,10 +15,6 @@ public class ForwardScript : UnityEngine.MonoBehaviour
     
     public bool share;
     
-    public ForwardScript()
-    {
-    }
-    
     public virtual void Start()
     {
         if(share)

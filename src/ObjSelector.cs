@@ -17,17 +17,15 @@ public class ObjSelector : MonoBehaviour
 	/// </summary>
 	public virtual void selectBall()
 	{
-		int height = 3;
 		Vector3 position = gameObject.transform.position;
-		position.y = height;
+		position.y = 3;
 		gameObject.transform.position = position;
 	}
 
 	public virtual void selectSquare()
 	{
-		float height = 1.5f;
 		Vector3 position = gameObject.transform.position;
-		position.y = height;
+		position.y = 1.5f;
 		gameObject.transform.position = position;
 	}
 

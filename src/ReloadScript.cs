@@ -86,9 +86,8 @@ public class ReloadScript : MonoBehaviour
 	public virtual void StartFlash()
 	{
 		whiteScreen.GetComponent<GUITexture>().color = Color.clear;
-		int alpha = 0;
 		Color color = whiteScreen.GetComponent<GUITexture>().color;
-		color.a = alpha;
+		color.a = 0;
 		whiteScreen.GetComponent<GUITexture>().color = color;
 		whiteScreen.GetComponent<GUITexture>().enabled = true;
 		flashing = true;

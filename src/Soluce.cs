@@ -40,8 +40,7 @@ public class Soluce
 		// produces no moves key at all.
 		obj["soluce"]["id"] = id;
 		obj["soluce"]["pkg"] = pkg;
-		int i = 0;
-		for (i = 0; i < moves.Count; ++i)
+		for (int i = 0; i < moves.Count; ++i)
 			obj["soluce"]["moves"][i]=moves[i];
 		return obj.ToString();
 	}

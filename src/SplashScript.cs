@@ -24,9 +24,8 @@ public class SplashScript : MonoBehaviour
 		id_anim = Animator.StringToHash("Animate");
 		timer = 2.2f;
 		// The sprite starts fully transparent so the first frames show nothing before the fade-in.
-		int startAlpha = 0;
 		Color color = (gameObject.GetComponent(typeof(SpriteRenderer)) as SpriteRenderer).material.color;
-		color.a = startAlpha;
+		color.a = 0;
 		(gameObject.GetComponent(typeof(SpriteRenderer)) as SpriteRenderer).material.color = color;
 	}
 
@@ -39,9 +38,8 @@ public class SplashScript : MonoBehaviour
 			float fadeInStep = 4.5f * Time.deltaTime;
 			if ((gameObject.GetComponent(typeof(SpriteRenderer)) as SpriteRenderer).material.color.a + fadeInStep >= 1f)
 			{
-				int fullAlpha = 1;
 				Color color = (gameObject.GetComponent(typeof(SpriteRenderer)) as SpriteRenderer).material.color;
-				color.a = fullAlpha;
+				color.a = 1;
 				(gameObject.GetComponent(typeof(SpriteRenderer)) as SpriteRenderer).material.color = color;
 				state = splashTransitionState.Wait;
 				anim.SetTrigger(id_anim);
@@ -70,9 +68,8 @@ public class SplashScript : MonoBehaviour
 			float fadeOutStep = 1.2f * Time.deltaTime;
 			if ((gameObject.GetComponent(typeof(SpriteRenderer)) as SpriteRenderer).material.color.a - fadeOutStep <= 0f)
 			{
-				int noAlpha = 0;
 				Color color3 = (gameObject.GetComponent(typeof(SpriteRenderer)) as SpriteRenderer).material.color;
-				color3.a = noAlpha;
+				color3.a = 0;
 				(gameObject.GetComponent(typeof(SpriteRenderer)) as SpriteRenderer).material.color = color3;
 				Application.LoadLevel("menu_root");
 			}
