@@ -1,12 +1,12 @@
 using System;
 
+/// <summary>
+/// Level layout data; the grid has 12 rows of 16 cells, one more in each direction than the
+/// square_x and square_y defaults.
+/// </summary>
 [Serializable]
 public class Level
 {
-	/// <summary>
-	/// Level layout data; the grid has 12 rows of 16 cells, one more in each direction than the
-	/// square_x and square_y defaults.
-	/// </summary>
 	public string pkg = "MAIN";
 
 	public string id = "EMPTY";
