@@ -32,7 +32,7 @@ public class BonusBehavior : MonoBehaviour
 
         // Label font size is 60% of the sprite's pixel height, e.g. a 100 px tall sprite gives
         // size 60.
-        float scale = ( (SpriteRenderer) gameObject.GetComponent(typeof(SpriteRenderer))).sprite.rect.size.y * 0.6f;
+        float fontSize = ( (SpriteRenderer) gameObject.GetComponent(typeof(SpriteRenderer))).sprite.rect.size.y * 0.6f;
 
         // The label is a separate GameObject, so it does not follow the tile; Move repositions it
         // explicitly.
@@ -47,7 +47,7 @@ public class BonusBehavior : MonoBehaviour
         label.GetComponent<GUIText>().color = Color.white;
         // The label text is fixed here, so bonusNumber must be set before Start runs.
         label.GetComponent<GUIText>().text = string.Empty + bonusNumber;
-        label.GetComponent<GUIText>().fontSize = (int) scale;
+        label.GetComponent<GUIText>().fontSize = (int) fontSize;
         label.GetComponent<GUIText>().font = font;
         // Starts shown, so the label follows labelEnabled as Show would set it.
         label.GetComponent<GUIText>().enabled = labelEnabled;

@@ -76,10 +76,10 @@ public class CounterScript : MonoBehaviour
 
     public virtual void UpdatePos()   
     {
-        int square_width = defines.GetBoardWidth();
+        int board_width = defines.GetBoardWidth();
         float curWidth = gameObject.GetComponent<GUIText>().GetScreenRect().width;
         float totalWidth = Screen.width;
-        float difWidth = (totalWidth - square_width) / 2;
+        float difWidth = (totalWidth - board_width) / 2;
         // Centres the counter in the gap left of the board: with screen 1000, board 600 and
         // counter 50, the gap is 200 and the offset is 75, giving x = 0.075.
         float offsetX = (difWidth - curWidth) / 2;

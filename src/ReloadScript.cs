@@ -48,9 +48,9 @@ public class ReloadScript : MonoBehaviour
 		// The top gap reuses the horizontal viewport fraction, so pixel gaps differ on non-square
 		// screens. At 640x960, 0.0125 is 8 px across but 12 px down.
 		float relativeY = 1f - relativeX - relativeHeight;
-		Vector3 position2 = gameObject.transform.position;
-		position2.y = relativeY;
-		gameObject.transform.position = position2;
+		position = gameObject.transform.position;
+		position.y = relativeY;
+		gameObject.transform.position = position;
 		gameObject.GetComponent<AudioSource>().volume = 0.75f;
 		whiteScreen.GetComponent<GUITexture>().enabled = false;
 	}

@@ -47,9 +47,9 @@ public class SplashScript : MonoBehaviour
 			else
 			{
 				float newAlpha = (gameObject.GetComponent(typeof(SpriteRenderer)) as SpriteRenderer).material.color.a + fadeInStep;
-				Color color2 = (gameObject.GetComponent(typeof(SpriteRenderer)) as SpriteRenderer).material.color;
-				color2.a = newAlpha;
-				(gameObject.GetComponent(typeof(SpriteRenderer)) as SpriteRenderer).material.color = color2;
+				Color color = (gameObject.GetComponent(typeof(SpriteRenderer)) as SpriteRenderer).material.color;
+				color.a = newAlpha;
+				(gameObject.GetComponent(typeof(SpriteRenderer)) as SpriteRenderer).material.color = color;
 			}
 		}
 		else if (state == splashTransitionState.Wait)
@@ -68,17 +68,17 @@ public class SplashScript : MonoBehaviour
 			float fadeOutStep = 1.2f * Time.deltaTime;
 			if ((gameObject.GetComponent(typeof(SpriteRenderer)) as SpriteRenderer).material.color.a - fadeOutStep <= 0f)
 			{
-				Color color3 = (gameObject.GetComponent(typeof(SpriteRenderer)) as SpriteRenderer).material.color;
-				color3.a = 0;
-				(gameObject.GetComponent(typeof(SpriteRenderer)) as SpriteRenderer).material.color = color3;
+				Color color = (gameObject.GetComponent(typeof(SpriteRenderer)) as SpriteRenderer).material.color;
+				color.a = 0;
+				(gameObject.GetComponent(typeof(SpriteRenderer)) as SpriteRenderer).material.color = color;
 				Application.LoadLevel("menu_root");
 			}
 			else
 			{
-				float newAlpha2 = (gameObject.GetComponent(typeof(SpriteRenderer)) as SpriteRenderer).material.color.a - fadeOutStep;
-				Color color4 = (gameObject.GetComponent(typeof(SpriteRenderer)) as SpriteRenderer).material.color;
-				color4.a = newAlpha2;
-				(gameObject.GetComponent(typeof(SpriteRenderer)) as SpriteRenderer).material.color = color4;
+				float newAlpha = (gameObject.GetComponent(typeof(SpriteRenderer)) as SpriteRenderer).material.color.a - fadeOutStep;
+				Color color = (gameObject.GetComponent(typeof(SpriteRenderer)) as SpriteRenderer).material.color;
+				color.a = newAlpha;
+				(gameObject.GetComponent(typeof(SpriteRenderer)) as SpriteRenderer).material.color = color;
 			}
 		}
 	}
